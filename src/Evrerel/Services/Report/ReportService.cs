@@ -8,7 +8,7 @@ namespace Evrerel.Services.Report
     public class ReportService : IReportService
     {
         private readonly ILogger _logger;
-        private readonly IAuthClient _httpClient;
+        private readonly IAuthClient _authClient;
         private readonly ReportSetting _settings;
 
         public ReportService(ILogger<ReportService> logger,
@@ -16,7 +16,7 @@ namespace Evrerel.Services.Report
             IAuthClient authClient)
         {
             _logger = logger;
-            _httpClient = authClient;
+            _authClient = authClient;
             _settings = appSettings.Value;
         }
 
@@ -31,13 +31,13 @@ namespace Evrerel.Services.Report
                 reportService = reportService.Substring(0, reportService.Length - 1);
             }
 
-            var rep = await _httpClient.HttpPostAsync($"{reportService}/api/report/generate", reportParameter);
+            var response = await _authClient.HttpPostAsync($"{reportService}/api/report/generate", reportParameter);
 
             // A null or empty response skips deserialization and returns null, so callers must
             // handle a null result.
-            if (!string.IsNullOrEmpty(rep))
+            if (!string.IsNullOrEmpty(response))
             {
-                result = JsonSerializer.Deserialize<ReportModel>(rep);
+                result = JsonSerializer.Deserialize<ReportModel>(response);
                 // A JSON body of "null" deserializes to null; it is replaced with a failed model
                 // whose Success stays false.
                 if (result == null)
